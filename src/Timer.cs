@@ -27,6 +27,7 @@ public class Timer : MonoBehaviour {
 
     void Start() {
         timer = 60;
+        score = 0;
         bestScore = PlayerPrefs.GetInt("Player Score");
         textoMejor.text ="Best: " +bestScore;
 
