@@ -164,11 +164,10 @@ public static class Scenes
         radius.speed = 2;
     }
 
-    /// <summary>A water sphere at rest: scale equal to its collider's radius, 0.5.</summary>
+    /// <summary>A water sphere at rest, as Unity makes one: scale 1, collider radius 0.5.</summary>
     static SphereCollider Water(string name, float x)
     {
         var water = Make(name, x: x, y: -6);
-        water.transform.localScale = Vector3.one * 0.5f;
         water.AddComponent<Renderer>();
         var sphere = water.AddComponent<SphereCollider>();
         sphere.radius = 0.5f;

@@ -23,9 +23,9 @@ bool bomba2;
 void Start()
 {
        
-    // sphere1's collider radius is the resting scale for both spheres, so sphere2 shares sphere1's
+    // sphere1's starting scale is the resting scale for both spheres, so sphere2 shares sphere1's
     // minimum.
-    MinWater = sphere1.radius;
+    MinWater = sphere1.transform.localScale.y;
         
 }
 

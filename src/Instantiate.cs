@@ -29,22 +29,22 @@ public class Instantiate : MonoBehaviour
 			Collider[] coliders = Physics.OverlapSphere(newPow.transform.position, newBounds.extents.magnitude);
 			 foreach(Collider hit in coliders)
 			{
-				if (hit.gameObject == this.gameObject)
+				if (hit.gameObject == this.gameObject || hit.gameObject == newPow)
 				continue;
 					
 				if (newBounds.Intersects(hit.gameObject.GetComponent<Renderer>().bounds)) 
 				{
 					estaBien=true;
-					instanciar++;
 					break;
 				}
-				if(estaBien)
-				{
-						Destroy(newPow.gameObject);
-				}
-
-				
-				
+			}
+			if(estaBien)
+			{
+					Destroy(newPow.gameObject);
+			}
+			else
+			{
+				instanciar++;
 			}
 		}
 		

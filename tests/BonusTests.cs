@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -14,15 +15,15 @@ public class BonusTests : Play
     public void PumpsGrowToTheTopShrinkWhileHeldAndRestOnRelease()
     {
         Run("down d", "wait 0.5");
-        Assert.Equal(1.5f, Scale("Water1").y, 3);
+        Assert.Equal(2, Scale("Water1").y, 3);
         Assert.Equal(1.5f, Radius("Water1"), 3);
-        Assert.Equal(0.5f, Scale("Water2").y);
-        Run("wait 0.76");
+        Assert.Equal(1, Scale("Water2").y);
+        Run("wait 0.52");
         Assert.InRange(Scale("Water1").y, 3, 3.04f);
         Run("wait 0.1");
         Assert.True(Scale("Water1").y < 3);
         Run("up d", "wait 2");
-        Assert.Equal((0.5f, 0.5f), (Scale("Water1").y, Radius("Water1")));
+        Assert.Equal((1f, 0.5f), (Scale("Water1").y, Radius("Water1")));
         Run("down a", "wait 0.1");
         float scale = Scale("Water2").y, radius = Radius("Water2");
         Run("up a", "wait 0.02");
@@ -30,10 +31,12 @@ public class BonusTests : Play
         Assert.Equal(radius - 0.08f, Radius("Water2"), 4);
     }
 
+    static List<GameObject> Stars() => SceneManager.GetActiveScene().GetRootGameObjects().Where(o => o.name == "Star(Clone)").ToList();
+
     [Fact]
     public void ACaughtStarScoresAndIsReplaced()
     {
-        var stars = SceneManager.GetActiveScene().GetRootGameObjects().Where(o => o.name == "Star(Clone)").ToList();
+        var stars = Stars();
         Assert.Equal(3, stars.Count);
         foreach (var star in stars.Select(o => o.transform.position))
         {
@@ -45,6 +48,19 @@ public class BonusTests : Play
         Assert.Equal("Score: 100", TextOf("ScoreText"));
         Assert.False(stars[0].activeInHierarchy);
         Assert.Equal(3, Count("Star(Clone)"));
+
+        // With all but the top row covered, new stars land only there, apart from each other.
+        Stars().ForEach(Object.Destroy);
+        var block = new GameObject("Block");
+        block.AddComponent<Collider>();
+        block.AddComponent<Renderer>();
+        block.transform.position = new Vector3(-0.5f, 3.5f, 0);
+        block.transform.localScale = new Vector3(9, 7, 1);
+        Get<Instantiate>("Timer").instanciar = 0;
+        Run("call Timer Instantiar");
+        var placed = Stars().Select(o => o.transform.position).OrderBy(p => p.x).ToList();
+        Assert.All(placed, p => Assert.Equal(8, p.y));
+        Assert.True(placed[1].x - placed[0].x >= 2 && placed[2].x - placed[1].x >= 2);
     }
 
     [Fact]
