@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -31,12 +30,10 @@ public class BonusTests : Play
         Assert.Equal(radius - 0.08f, Radius("Water2"), 4);
     }
 
-    static List<GameObject> Stars() => SceneManager.GetActiveScene().GetRootGameObjects().Where(o => o.name == "Star(Clone)").ToList();
-
     [Fact]
     public void ACaughtStarScoresAndIsReplaced()
     {
-        var stars = Stars();
+        var stars = Roots("Star(Clone)");
         Assert.Equal(3, stars.Count);
         foreach (var star in stars.Select(o => o.transform.position))
         {
@@ -50,7 +47,7 @@ public class BonusTests : Play
         Assert.Equal(3, Count("Star(Clone)"));
 
         // With all but the top row covered, new stars land only there, apart from each other.
-        Stars().ForEach(Object.Destroy);
+        Roots("Star(Clone)").ForEach(Object.Destroy);
         var block = new GameObject("Block");
         block.AddComponent<Collider>();
         block.AddComponent<Renderer>();
@@ -58,7 +55,7 @@ public class BonusTests : Play
         block.transform.localScale = new Vector3(9, 7, 1);
         Get<Instantiate>("Timer").instanciar = 0;
         Run("call Timer Instantiar");
-        var placed = Stars().Select(o => o.transform.position).OrderBy(p => p.x).ToList();
+        var placed = Roots("Star(Clone)").Select(o => o.transform.position).OrderBy(p => p.x).ToList();
         Assert.All(placed, p => Assert.Equal(8, p.y));
         Assert.True(placed[1].x - placed[0].x >= 2 && placed[2].x - placed[1].x >= 2);
     }

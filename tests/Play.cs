@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Example;
@@ -31,5 +32,6 @@ public abstract class Play
     protected static T Get<T>(string path) => Find(path).GetComponent<T>();
     protected static string TextOf(string path) => Get<Text>(path).text;
     protected static bool Shown(string path) => Find(path) is GameObject found && found.activeInHierarchy;
-    protected static int Count(string name) => SceneManager.GetActiveScene().GetRootGameObjects().Count(o => o.name == name);
+    protected static List<GameObject> Roots(string name) => SceneManager.GetActiveScene().GetRootGameObjects().Where(o => o.name == name).ToList();
+    protected static int Count(string name) => Roots(name).Count;
 }
