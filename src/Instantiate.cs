@@ -22,25 +22,25 @@ public class Instantiate : MonoBehaviour
 		{
 			 // Int Random.Range excludes the max, so x is a whole number from -4 to 3 and y from 1
 			 // to 8.
-			 GameObject newPow = Instantiate(star, new Vector3(Random.Range(-4, 4), Random.Range(1, 9), 0), star.transform.rotation);
+			 GameObject newStar = Instantiate(star, new Vector3(Random.Range(-4, 4), Random.Range(1, 9), 0), star.transform.rotation);
 			
-			bool estaBien=false;
-			Bounds newBounds = newPow.GetComponent<Renderer>().bounds;
-			Collider[] coliders = Physics.OverlapSphere(newPow.transform.position, newBounds.extents.magnitude);
-			 foreach(Collider hit in coliders)
+			bool overlaps=false;
+			Bounds newBounds = newStar.GetComponent<Renderer>().bounds;
+			Collider[] colliders = Physics.OverlapSphere(newStar.transform.position, newBounds.extents.magnitude);
+			 foreach(Collider hit in colliders)
 			{
-				if (hit.gameObject == this.gameObject || hit.gameObject == newPow)
+				if (hit.gameObject == this.gameObject || hit.gameObject == newStar)
 				continue;
 					
 				if (newBounds.Intersects(hit.gameObject.GetComponent<Renderer>().bounds)) 
 				{
-					estaBien=true;
+					overlaps=true;
 					break;
 				}
 			}
-			if(estaBien)
+			if(overlaps)
 			{
-					Destroy(newPow.gameObject);
+					Destroy(newStar);
 			}
 			else
 			{
