@@ -86,7 +86,7 @@ public class Waves : MonoBehaviour
 		
 	}
 	
-	void Distortion(GameObject meshss)
+	void Distortion(GameObject wave)
 	{
 		
 		vertices = new Vector3[baseHeight.Length];
@@ -120,12 +120,12 @@ public class Waves : MonoBehaviour
 			vertices[i] = vertex;
 		}
 		
-		meshss.GetComponent<MeshFilter>().mesh.vertices = vertices;
+		wave.GetComponent<MeshFilter>().mesh.vertices = vertices;
 		// Clearing the collider's mesh before reassigning it makes the collider rebuild from the
 		// new vertices.
-		meshss.GetComponent<MeshCollider>().sharedMesh = null;
-		meshss.GetComponent<MeshCollider>().sharedMesh =  meshss.GetComponent<MeshFilter>().mesh;
-		meshss.GetComponent<MeshFilter>().mesh.RecalculateNormals();
+		wave.GetComponent<MeshCollider>().sharedMesh = null;
+		wave.GetComponent<MeshCollider>().sharedMesh =  wave.GetComponent<MeshFilter>().mesh;
+		wave.GetComponent<MeshFilter>().mesh.RecalculateNormals();
 	}
 	
 	void OnApplicationQuit ()
